@@ -1,0 +1,5 @@
+/// <summary>
+/// Tutorial panel: opens and closes like Options.
+/// </summary>
+public class Tutorial : Panel {
+}
