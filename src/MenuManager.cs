@@ -49,8 +49,11 @@ public class MenuManager : MonoBehaviour {
 		}
 		
 		
-		// GUITra[4] is shown only when ads are enabled and the GameAds cooldown has expired;
-		// otherwise GUITra[5] is shown in its place.
+		// During play both stay hidden, as the start animation left them.
+		if(!GameStop){return;}
+		
+		// In the menu GUITra[4] is shown only when ads are enabled and the GameAds cooldown has
+		// expired; otherwise GUITra[5] is shown in its place.
 		if(AdColonyConFig.instance.isAds)
 		{
 			if(GameAds.TimeNewAds <= 0)

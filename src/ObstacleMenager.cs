@@ -130,6 +130,8 @@ public class ObstacleMenager : MonoBehaviour {
         MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 0);
         a = 3;
         MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
+        a = 4;
+        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
 
 
         a = 0;

@@ -31,6 +31,8 @@ public class MenuTests : SceneTest
         Scene.Wait(1);
         Assert.Equal(1, PlayerPrefs.GetInt("NumberRound"));
         Assert.False(Scene.Menu.GUITra[0].gameObject.activeSelf);
+        Assert.False(Scene.Menu.GUITra[4].gameObject.activeSelf);
+        Assert.False(Scene.Menu.GUITra[5].gameObject.activeSelf);
         Assert.Equal(1, Scene.Menu.GUIT[2].color.a);
         Assert.False(Scene.Menu.GameStop);
     }

@@ -43,6 +43,7 @@ public class RoundTests : SceneTest
         Assert.Equal(1, PlayerPrefs.GetInt("BestResult"));
         Assert.Equal("0", Scene.PointManager.PointText.text);
         Assert.True(Scene.Menu.GUITra[0].gameObject.activeSelf);
+        Assert.Equal(1, Scene.Menu.GUIT[4].color.a);
 
         Scene.Menu.ButtonPlay();
         Scene.Wait(1);
