@@ -119,37 +119,22 @@ public class ObstacleMenager : MonoBehaviour {
 
         MenuManager MenuM = GameObject.Find("Menu").GetComponent<MenuManager>();
 
-        int a = 0;
-
         // Alphas 1 show and 0 hide; index 2 of GUIT and index 6 of GUIG start hidden.
-        a = 0;
-        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
-        a = 1;
-        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
-        a = 2;
-        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 0);
-        a = 3;
-        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
-        a = 4;
-        MenuM.GUIT[a].color = new Color(MenuM.GUIT[a].color.r, MenuM.GUIT[a].color.g, MenuM.GUIT[a].color.b, 1);
+        MenuM.GUIT[0].color = new Color(MenuM.GUIT[0].color.r, MenuM.GUIT[0].color.g, MenuM.GUIT[0].color.b, 1);
+        MenuM.GUIT[1].color = new Color(MenuM.GUIT[1].color.r, MenuM.GUIT[1].color.g, MenuM.GUIT[1].color.b, 1);
+        MenuM.GUIT[2].color = new Color(MenuM.GUIT[2].color.r, MenuM.GUIT[2].color.g, MenuM.GUIT[2].color.b, 0);
+        MenuM.GUIT[3].color = new Color(MenuM.GUIT[3].color.r, MenuM.GUIT[3].color.g, MenuM.GUIT[3].color.b, 1);
+        MenuM.GUIT[4].color = new Color(MenuM.GUIT[4].color.r, MenuM.GUIT[4].color.g, MenuM.GUIT[4].color.b, 1);
 
 
-        a = 0;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 1;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 2;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 3;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 4;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 5;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
-        a = 6;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 0);
-        a = 7;
-        MenuM.GUIG[a].color = new Color(MenuM.GUIG[a].color.r, MenuM.GUIG[a].color.g, MenuM.GUIG[a].color.b, 1);
+        MenuM.GUIG[0].color = new Color(MenuM.GUIG[0].color.r, MenuM.GUIG[0].color.g, MenuM.GUIG[0].color.b, 1);
+        MenuM.GUIG[1].color = new Color(MenuM.GUIG[1].color.r, MenuM.GUIG[1].color.g, MenuM.GUIG[1].color.b, 1);
+        MenuM.GUIG[2].color = new Color(MenuM.GUIG[2].color.r, MenuM.GUIG[2].color.g, MenuM.GUIG[2].color.b, 1);
+        MenuM.GUIG[3].color = new Color(MenuM.GUIG[3].color.r, MenuM.GUIG[3].color.g, MenuM.GUIG[3].color.b, 1);
+        MenuM.GUIG[4].color = new Color(MenuM.GUIG[4].color.r, MenuM.GUIG[4].color.g, MenuM.GUIG[4].color.b, 1);
+        MenuM.GUIG[5].color = new Color(MenuM.GUIG[5].color.r, MenuM.GUIG[5].color.g, MenuM.GUIG[5].color.b, 1);
+        MenuM.GUIG[6].color = new Color(MenuM.GUIG[6].color.r, MenuM.GUIG[6].color.g, MenuM.GUIG[6].color.b, 0);
+        MenuM.GUIG[7].color = new Color(MenuM.GUIG[7].color.r, MenuM.GUIG[7].color.g, MenuM.GUIG[7].color.b, 1);
 
         MenuM.GUITra[0].gameObject.SetActive(true);
         MenuM.GUITra[1].gameObject.SetActive(true);
