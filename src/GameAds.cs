@@ -64,7 +64,7 @@ public class GameAds : MonoBehaviour {
 		// The 180-second open timer only runs after the first 30-second cooldown has expired.
 		if(TimeNewAds <= 0)
 		{
-			TimeOpen -= (Time.deltaTime * 1.0f);
+			TimeOpen -= Time.deltaTime;
 		}
 		
 		// Auto-opens only while the game is stopped, so the panel never pops up mid-round.
@@ -74,7 +74,7 @@ public class GameAds : MonoBehaviour {
 		}
 		
 		// The cooldown pauses while the panel is open.
-		if(!animWindowOn){TimeNewAds -= (Time.deltaTime * 1.0f);}
+		if(!animWindowOn){TimeNewAds -= Time.deltaTime;}
 		
 		
 		if(animWindowOn)

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -162,7 +161,7 @@ public class LoadingGame : MonoBehaviour {
 				if(GUIG.color.a <= 0.0f)
 			    {
 				    GUITra.gameObject.SetActive(false);
-				    UnityEngine.Object.Destroy(gameObject);
+				    Destroy(gameObject);
 				}
 			}
 		}

@@ -17,7 +17,7 @@ public class RocketControll : MonoBehaviour {
     void LookAtSpeed(Transform RotationObject, Transform Direction, Vector3 LookAt ,float Speed)
     {
 
-        Direction.LookAt(new Vector3(LookAt.x, LookAt.y, LookAt.z));
+        Direction.LookAt(LookAt);
         Debug.DrawLine(RotationObject.position, LookAt, Color.blue);
 
         float RLeft = 0;
